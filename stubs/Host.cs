@@ -12,6 +12,8 @@ public static class Host
   [DllImport("Live")] static extern void host_attach_script(HandleRef node, IntPtr script);
   [DllImport("Live")] static extern IntPtr host_update(float dt);
   [DllImport("Live")] static extern string host_trace();
+  [DllImport("Live")] static extern void host_set_material(HandleRef node, float dynamic_friction, float static_friction, float restitution);
+  [DllImport("Live")] static extern IntPtr host_material_properties(HandleRef node);
 
   /// <summary>
   /// Resets the world to one scene with a root node, and registers the editor's internal calls.
@@ -57,5 +59,15 @@ public static class Host
   public static string trace()
   {
     return host_trace();
+  }
+
+  public static void set_material(Node node, float dynamic_friction, float static_friction, float restitution)
+  {
+    host_set_material(Node.getCPtr(node), dynamic_friction, static_friction, restitution);
+  }
+
+  public static void set_material_property(Node node, string key, object value)
+  {
+    Live.set_property_internal(key, value, new NodeProperties(host_material_properties(Node.getCPtr(node)), false));
   }
 }

@@ -82,6 +82,7 @@ Node *node_of(MonoObject *obj);
 void call_back(uint32_t handle, Node *node, float *speed);
 void release(uint32_t *handle);
 Node *Scene_spawn__SWIG_0(Scene *s, Node *parent, const char *scene_name, const char *name, F4x3 m);
+WrapArray *new__Wrap_Array__SWIG_0(void *data, int length, int owned);
 
 /* the other parts' share of a frame and of a new world */
 void physics_update(float dt);

@@ -155,11 +155,26 @@ Node *next_in_tree(Node *n, Node *top)
 }
 
 /* Mono glue: wrappers made by Node.make, callbacks through Engine.Delegate's callback field. */
+/* A P/Invoke leaves the thread GC safe; managed code that the stand-in runs from one (and the
+ * P/Invokes that this code makes in turn) needs it back in the GC unsafe state. */
+void *mono_threads_enter_gc_unsafe_region(void **stackdata);
+void mono_threads_exit_gc_unsafe_region(void *cookie, void **stackdata);
+
+static MonoObject *invoke(MonoMethod *method, void *obj, void **args, MonoObject *delegate)
+{
+	void *stackdata, *cookie = mono_threads_enter_gc_unsafe_region(&stackdata);
+	MonoObject *exc = NULL, *ret = delegate ? mono_runtime_delegate_invoke(delegate, args, &exc) : mono_runtime_invoke(method, obj, args, &exc);
+	if (exc && !callback_error)
+		callback_error = mono_gchandle_new(exc, 0);
+	mono_threads_exit_gc_unsafe_region(cookie, &stackdata);
+	return ret;
+}
+
 MonoObject *make_node(Node *n)
 {
 	MonoBoolean owner = 0;
 	void *args[] = {&n, &owner};
-	return n ? mono_runtime_invoke(make_method, NULL, args, NULL) : NULL;
+	return n ? invoke(make_method, NULL, args, NULL) : NULL;
 }
 
 Node *node_of(MonoObject *obj)
@@ -172,14 +187,12 @@ Node *node_of(MonoObject *obj)
 
 void call_back(uint32_t handle, Node *node, float *speed)
 {
-	MonoObject *holder = handle ? mono_gchandle_get_target(handle) : NULL, *exc = NULL, *cb = NULL;
+	MonoObject *holder = handle ? mono_gchandle_get_target(handle) : NULL, *cb = NULL;
 	if (!holder)
 		return;
 	mono_field_get_value(holder, mono_class_get_field_from_name(mono_object_get_class(holder), "callback"), &cb);
 	void *args[] = {make_node(node), speed};
-	mono_runtime_delegate_invoke(cb, node ? args : NULL, &exc);
-	if (exc && !callback_error)
-		callback_error = mono_gchandle_new(exc, 0);
+	invoke(NULL, NULL, node ? args : NULL, cb);
 }
 
 void release(uint32_t *handle)
@@ -204,6 +217,7 @@ Node *host_start(uint32_t node_type)
 	scene.root = node_new(0, "root", NULL, identity());
 	scene.time = 0;
 	trace_len = 0;
+	physics_reset();
 	return scene.root;
 }
 
@@ -220,7 +234,7 @@ void host_attach_script(Node *n, uint32_t script)
 	n->ns = ns;
 	MonoObject *obj = mono_gchandle_get_target(script);
 	void *args[] = {&ns};
-	mono_runtime_invoke(set_cptr_method, obj, args, NULL);
+	invoke(set_cptr_method, obj, args, NULL);
 	for (MonoClass *k = mono_object_get_class(obj); k && k != script_class; k = mono_class_get_parent(k)) {
 		void *iter = NULL;
 		for (MonoClassField *f; (f = mono_class_get_fields(k, &iter));) {
@@ -240,6 +254,7 @@ void host_attach_script(Node *n, uint32_t script)
 uint32_t host_update(float dt)
 {
 	scene.time += dt;
+	physics_update(dt);
 	uint32_t error = callback_error;
 	callback_error = 0;
 	return error;
