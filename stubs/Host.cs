@@ -14,6 +14,7 @@ public static class Host
   [DllImport("Live")] static extern string host_trace();
   [DllImport("Live")] static extern void host_set_material(HandleRef node, float dynamic_friction, float static_friction, float restitution);
   [DllImport("Live")] static extern IntPtr host_material_properties(HandleRef node);
+  [DllImport("Live")] static extern void host_declare_animation(HandleRef node, string name, float length);
 
   /// <summary>
   /// Resets the world to one scene with a root node, and registers the editor's internal calls.
@@ -69,5 +70,13 @@ public static class Host
   public static void set_material_property(Node node, string key, object value)
   {
     Live.set_property_internal(key, value, new NodeProperties(host_material_properties(Node.getCPtr(node)), false));
+  }
+
+  /// <summary>
+  /// Gives the node an animation of that length, as loading its art would.
+  /// </summary>
+  public static void declare_animation(Node node, string name, float length)
+  {
+    host_declare_animation(Node.getCPtr(node), name, length);
   }
 }

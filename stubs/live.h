@@ -37,7 +37,7 @@ typedef struct { void *data; int length, owned; } WrapArray; /* _Wrap_Array */
 enum { SLOTS = 8 };
 typedef struct {
 	int on, loop, paused, ramping;
-	float time, length, speed, ramp_time, ramp_left;
+	float time, length, speed, ramp_left;
 	uint32_t end_cb, ramp_cb;
 } Slot;
 typedef struct { Node *node; Slot slot[SLOTS]; Props anims; } Runner; /* SimpleAnimationRunner */
@@ -83,6 +83,8 @@ void call_back(uint32_t handle, Node *node, float *speed);
 void release(uint32_t *handle);
 Node *Scene_spawn__SWIG_0(Scene *s, Node *parent, const char *scene_name, const char *name, F4x3 m);
 WrapArray *new__Wrap_Array__SWIG_0(void *data, int length, int owned);
+
+int all_nodes(Node ***out);
 
 /* the other parts' share of a frame and of a new world */
 void physics_update(float dt);

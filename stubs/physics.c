@@ -31,7 +31,7 @@ static F3 cross(F3 a, F3 b) { return (F3){a.y * b.z - a.z * b.y, a.z * b.x - a.x
 static F3 center(Node *n) { return translation(world(n)); }
 
 /* Every node but the root, depth first; a list, so that callbacks may change the tree. */
-static int all_nodes(Node ***out)
+int all_nodes(Node ***out)
 {
 	int n = 0;
 	*out = NULL;

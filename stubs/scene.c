@@ -134,7 +134,7 @@ Node *node_new(int type, const char *name, Node *parent, F4x3 local)
 {
 	Node *n = calloc(1, sizeof *n);
 	n->type = type;
-	n->name = copy(name);
+	n->name = copy(name ? name : "");
 	n->local = local;
 	n->visible = n->body.enabled = n->body.response = 1;
 	n->body.node = n->body.model = n->anim.node = n;
@@ -218,6 +218,7 @@ Node *host_start(uint32_t node_type)
 	scene.time = 0;
 	trace_len = 0;
 	physics_reset();
+	media_reset();
 	return scene.root;
 }
 
@@ -255,6 +256,7 @@ uint32_t host_update(float dt)
 {
 	scene.time += dt;
 	physics_update(dt);
+	media_update(dt);
 	uint32_t error = callback_error;
 	callback_error = 0;
 	return error;
