@@ -15,6 +15,13 @@ public static class Host
   [DllImport("Live")] static extern void host_set_material(HandleRef node, float dynamic_friction, float static_friction, float restitution);
   [DllImport("Live")] static extern IntPtr host_material_properties(HandleRef node);
   [DllImport("Live")] static extern void host_declare_animation(HandleRef node, string name, float length);
+  [DllImport("Live")] static extern void host_set_mouse(int i, float x, float y, float z, float w, int buttons);
+  [DllImport("Live")] static extern void host_set_key(int code, bool down);
+  [DllImport("Live")] static extern void host_set_pad(int pad, string state, int id, Float3 value);
+  [DllImport("Live")] static extern void host_set_pad_orientation(int pad, Float4x3 orientation);
+  [DllImport("Live")] static extern void host_set_camera(int camera, bool connected);
+  [DllImport("Live")] static extern void host_set_mic(int mic, short[] samples, int count);
+  [DllImport("Live")] static extern void host_set_gps(float latitude, float longitude, float height, float precision);
 
   /// <summary>
   /// Resets the world to one scene with a root node, and registers the editor's internal calls.
@@ -78,5 +85,57 @@ public static class Host
   public static void declare_animation(Node node, string name, float length)
   {
     host_declare_animation(Node.getCPtr(node), name, length);
+  }
+
+  // The devices: what the player does during the next frame.
+
+  /// <summary>
+  /// Mouse i's x, y, z and w axes, and its buttons as bits (left 1, right 2, middle 4).
+  /// </summary>
+  public static void set_mouse(int i, float x, float y, float z, float w, int buttons)
+  {
+    host_set_mouse(i, x, y, z, w, buttons);
+  }
+
+  public static void set_key(EKey key, bool down)
+  {
+    host_set_key((int)key, down);
+  }
+
+  public static void set_pad(int pad, EPadType type)
+  {
+    host_set_pad(pad, "type", (int)type, new Float3());
+  }
+
+  /// <summary>
+  /// state is "button" (value.x), "analog" (x, y), "accelerometer", "gyro", "cursor" or
+  /// "status", id the enum value of that state's slot.
+  /// </summary>
+  public static void set_pad(int pad, string state, int id, Float3 value)
+  {
+    host_set_pad(pad, state, id, value);
+  }
+
+  public static void set_pad(int pad, Float4x3 orientation)
+  {
+    host_set_pad_orientation(pad, orientation);
+  }
+
+  public static void set_camera(ECamera camera, bool connected)
+  {
+    host_set_camera((int)camera, connected);
+  }
+
+  /// <summary>
+  /// Connects the microphone, with the samples that it will record.
+  /// </summary>
+  public static void set_mic(EMic mic, short[] samples)
+  {
+    host_set_mic((int)mic, samples, samples.Length);
+  }
+
+  public static void set_gps(float latitude, float longitude, float height, float precision)
+  {
+    host_set_gps(latitude, longitude, height, precision);
   }
 }

@@ -203,6 +203,7 @@ void release(uint32_t *handle)
 }
 
 /* The host's part */
+void editor_register(void);
 
 Node *host_start(uint32_t node_type)
 {
@@ -213,12 +214,14 @@ Node *host_start(uint32_t node_type)
 	marker_class = mono_class_from_name(image, "Engine", "NodePropertyAttribute");
 	make_method = mono_class_get_method_from_name(node_class, "make", 2);
 	set_cptr_method = mono_class_get_method_from_name(script_class, "set_cptr", 1);
+	editor_register();
 	scene.root = NULL;
 	scene.root = node_new(0, "root", NULL, identity());
 	scene.time = 0;
 	trace_len = 0;
 	physics_reset();
 	media_reset();
+	input_reset();
 	return scene.root;
 }
 
@@ -257,6 +260,7 @@ uint32_t host_update(float dt)
 	scene.time += dt;
 	physics_update(dt);
 	media_update(dt);
+	input_update();
 	uint32_t error = callback_error;
 	callback_error = 0;
 	return error;
