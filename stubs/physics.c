@@ -331,7 +331,7 @@ void DynamicCharacterController_set_rotation(Joint *j, F3x3 r)
 static Note *note_new(int kind, Node *node, Node *target, float range, uint32_t enter, uint32_t leave)
 {
 	Note *t = calloc(1, sizeof *t), **at = &notes;
-	*t = (Note){kind, 0, 0, node, target, NULL, range, scene.time + range};
+	*t = (Note){kind, 0, 0, node, target, NULL, range};
 	t->enter = enter;
 	t->leave = leave;
 	while (*at)
@@ -384,7 +384,9 @@ Note *Scene_register_contact_notification(Scene *s, Node *node, float threshold,
 
 Note *Scene_register_time_notification(Scene *s, float time, NodeScript *target, uint32_t cb)
 {
-	return note_new(TIME, NULL, NULL, time, cb, 0);
+	Note *t = note_new(TIME, NULL, NULL, 0, cb, 0);
+	t->due = scene.time + time;
+	return t;
 }
 
 void Scene_unregister_proximity_notification(Scene *s, Note *t) { end_note(t); }

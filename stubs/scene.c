@@ -154,8 +154,8 @@ Node *next_in_tree(Node *n, Node *top)
 	return NULL;
 }
 
-/* Mono glue: wrappers made by Node.make, callbacks through Engine.Delegate's callback field. */
-/* A P/Invoke leaves the thread GC safe; managed code that the stand-in runs from one (and the
+/* Mono glue: wrappers made by Node.make, callbacks through Engine.Delegate's callback field. A
+ * P/Invoke leaves the thread GC safe; managed code that the stand-in runs from one (and the
  * P/Invokes that this code makes in turn) needs it back in the GC unsafe state. */
 void *mono_threads_enter_gc_unsafe_region(void **stackdata);
 void mono_threads_exit_gc_unsafe_region(void *cookie, void **stackdata);
@@ -244,7 +244,7 @@ void host_attach_script(Node *n, uint32_t script)
 		for (MonoClassField *f; (f = mono_class_get_fields(k, &iter));) {
 			MonoCustomAttrInfo *attrs = mono_custom_attrs_from_field(k, f);
 			Prop *p = prop_find(&n->props, mono_field_get_name(f));
-			MonoObject *value = p ? mono_gchandle_get_target(p->value) : NULL;
+			MonoObject *value = p && p->value ? mono_gchandle_get_target(p->value) : NULL;
 			if (attrs && mono_custom_attrs_has_attr(attrs, marker_class) && value &&
 			    mono_object_get_class(value) == mono_class_from_mono_type(mono_field_get_type(f)))
 				mono_field_set_value(obj, f, mono_class_is_valuetype(mono_object_get_class(value)) ? mono_object_unbox(value) : (void *)value);
@@ -254,7 +254,8 @@ void host_attach_script(Node *n, uint32_t script)
 	}
 }
 
-/* Advances the world by dt; gives back the first exception a script's callback threw. */
+/* Advances the world by dt; gives back the first exception that script code run by the stand-in
+ * threw. */
 uint32_t host_update(float dt)
 {
 	scene.time += dt;

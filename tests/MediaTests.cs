@@ -2,16 +2,10 @@ using System;
 using System.IO;
 using Engine;
 using Xunit;
+using static Probe;
 
 public class MediaTests
 {
-  static Float4x3 at(float x, float y, float z)
-  {
-    Float4x3 m = Float4x3.identity();
-    m.setTranslation(new Float3(x, y, z));
-    return m;
-  }
-
   static string[] lines()
   {
     return Host.trace().TrimEnd('\n').Split('\n');

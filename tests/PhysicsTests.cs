@@ -2,16 +2,10 @@ using System;
 using System.Collections.Generic;
 using Engine;
 using Xunit;
+using static Probe;
 
 public class PhysicsTests
 {
-  static Float4x3 at(float x, float y, float z)
-  {
-    Float4x3 m = Float4x3.identity();
-    m.setTranslation(new Float3(x, y, z));
-    return m;
-  }
-
   static Node put(Node parent, string name, float x, float y, float z)
   {
     Node n = Host.add(parent, NodeType.NODE, name);

@@ -25,4 +25,14 @@ public class Probe : NodeScript
     Node root = Host.start();
     return Host.attach(Host.add(root, type, name), new Probe());
   }
+
+  /// <summary>
+  /// A matrix that only moves.
+  /// </summary>
+  public static Float4x3 at(float x, float y, float z)
+  {
+    Float4x3 m = Float4x3.identity();
+    m.setTranslation(new Float3(x, y, z));
+    return m;
+  }
 }

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using Engine;
 using Xunit;
+using static Probe;
 
 public class SceneTests
 {
-  static Float4x3 at(float x, float y, float z)
-  {
-    return new Float4x3(Float3x3.fromAngleZ(0), new Float3(x, y, z));
-  }
-
   [Fact]
   public void ScriptReachesItsNodeSceneAndMessages()
   {
