@@ -319,10 +319,12 @@ Node *Node_find_subnode_recursive(Node *n, const char *name)
 Node *Node_lookup_node(Node *n, const char *path)
 {
 	char *names = copy(path), *save = NULL;
+	if (!path)
+		return NULL;
 	for (char *name = strtok_r(names, "/", &save); name && n; name = strtok_r(NULL, "/", &save))
 		n = Node_find_subnode(n, name);
 	free(names);
-	return path ? n : NULL;
+	return n;
 }
 
 WrapArray *Node_get_subnodes(Node *n)
