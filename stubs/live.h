@@ -93,5 +93,6 @@ void input_update(void);
 void physics_reset(void);
 void media_reset(void);
 void input_reset(void);
+void editor_register(void);
 
 #endif

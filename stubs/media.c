@@ -74,18 +74,23 @@ static void stop_slot(Slot *s)
 	memset(s, 0, sizeof *s);
 }
 
+float SimpleAnimationRunner_get_animation_length(Runner *r, const char *name)
+{
+	Prop *anim = name ? prop_find(&r->anims, name) : NULL;
+	return anim ? anim->length : 0;
+}
+
 void SimpleAnimationRunner_set_internal(Runner *r, int i, const char *name, const char *from, float interpolate, float speed, float offset, float intensity, int loop, uint32_t end_cb, uint32_t ramp_cb)
 {
 	trace("SimpleAnimationRunner_set_internal %s %d %s %s %g %g %g %g %d", r->node->name, i, name, from, interpolate, speed, offset, intensity, loop);
 	Slot *s = slot(r, i);
-	Prop *anim = name ? prop_find(&r->anims, name) : NULL;
 	if (!s) {
 		release(&end_cb);
 		release(&ramp_cb);
 		return;
 	}
 	stop_slot(s);
-	*s = (Slot){1, loop, 0, 1, offset, anim ? anim->length : 0, speed, interpolate, end_cb, ramp_cb};
+	*s = (Slot){1, loop, 0, 1, offset, SimpleAnimationRunner_get_animation_length(r, name), speed, interpolate, end_cb, ramp_cb};
 }
 
 void SimpleAnimationRunner_set_intensity_internal(Runner *r, int i, float intensity, float interpolate, uint32_t ramp_cb)
@@ -133,12 +138,6 @@ void SimpleAnimationRunner_move_slot(Runner *r, int from, int to)
 		*slot(r, to) = *slot(r, from);
 		memset(slot(r, from), 0, sizeof(Slot));
 	}
-}
-
-float SimpleAnimationRunner_get_animation_length(Runner *r, const char *name)
-{
-	Prop *anim = name ? prop_find(&r->anims, name) : NULL;
-	return anim ? anim->length : 0;
 }
 
 void SimpleAnimationRunner_select(Runner *r, int i, const char *node) { trace("SimpleAnimationRunner_select %s %d %s", r->node->name, i, node); }

@@ -203,8 +203,6 @@ void release(uint32_t *handle)
 }
 
 /* The host's part */
-void editor_register(void);
-
 Node *host_start(uint32_t node_type)
 {
 	MonoType *t = mono_reflection_type_get_type((MonoReflectionType *)mono_gchandle_get_target(node_type));
