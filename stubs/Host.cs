@@ -25,6 +25,8 @@ public static class Host
 
   /// <summary>
   /// Resets the world to one scene with a root node, and registers the editor's internal calls.
+  /// Mono binds an internal call when it compiles the calling method, so a method that calls Editor has
+  /// to be compiled after start() has run, as scripts are.
   /// </summary>
   public static Node start()
   {

@@ -195,23 +195,39 @@ public class InputTests
     Assert.Throws<ArgumentNullException>(() => LowInput.System_keyboard_set_input_string(null));
   }
 
+  /// <summary>
+  /// A script that calls the editor from its own method, as game scripts do; the test reads what it saw.
+  /// </summary>
+  class EditorUser : NodeScript
+  {
+    public bool w_down, other_down;
+    public string follow_trace;
+    public Node tree, unnamed;
+
+    public void use_editor()
+    {
+      Node parent = get_node();
+      w_down = Editor.isKeyDown("W") && Editor.isKeyDown("w");
+      other_down = Editor.isKeyDown("Q") || Editor.isKeyDown("WW");
+      Editor.set_follow_object(parent);
+      follow_trace = Host.trace();
+      tree = Editor.spawn(parent, "tree.scene", "tree", Probe.at(1, 2, 3));
+      unnamed = Editor.spawn(parent, "tree.scene", "", Probe.at(1, 2, 3));
+    }
+  }
+
   [Fact]
   public void EditorCallsReachTheEngine()
   {
-    Probe probe = Probe.on(NodeType.NODE);
-    Node parent = probe.get_node();
+    Node parent = Host.add(Host.start(), NodeType.NODE, "probe");
+    EditorUser user = Host.attach(parent, new EditorUser());
     Host.set_key(EKey.Key_W, true);
-    Assert.True(Editor.isKeyDown("W") && Editor.isKeyDown("w"));
-    Assert.False(Editor.isKeyDown("Q") || Editor.isKeyDown("WW"));
-
-    Editor.set_follow_object(parent);
-    Assert.Equal("Editor.set_follow_object probe\n", Host.trace());
-
-    Float4x3 m = Float4x3.identity();
-    m.setTranslation(new Float3(1, 2, 3));
-    Node tree = Editor.spawn(parent, "tree.scene", "tree", m);
-    Assert.Equal(tree, parent.find_subnode("tree"));
-    Assert.Equal("1 2 3", tree.get_local_matrix().getTranslation().ToString());
-    Assert.Equal("tree.scene", Editor.spawn(parent, "tree.scene", "", m).name);
+    parent.send_message("use_editor");
+    Assert.True(user.w_down);
+    Assert.False(user.other_down);
+    Assert.Equal("Editor.set_follow_object probe\n", user.follow_trace);
+    Assert.Equal(user.tree, parent.find_subnode("tree"));
+    Assert.Equal("1 2 3", user.tree.get_local_matrix().getTranslation().ToString());
+    Assert.Equal("tree.scene", user.unnamed.name);
   }
 }
