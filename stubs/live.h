@@ -73,6 +73,7 @@ F4x3 identity(void);
 F4x3 mul(F4x3 a, F4x3 b);
 F4x3 inverse(F4x3 a);
 F4x3 world(Node *n);
+F4x3 local_of(Node *n, F4x3 w);
 void set_world(Node *n, F4x3 w);
 F3 translation(F4x3 a);
 Prop *prop_find(Props *props, const char *key);

@@ -410,7 +410,7 @@ Note *Node_reposition_node_local(Node *n, float time, F4x3 m, NodeScript *target
 
 Note *Node_reposition_node_world(Node *n, float time, F4x3 m, NodeScript *target, uint32_t cb)
 {
-	return reposition(n, time, n->parent ? mul(inverse(world(n->parent)), m) : m, cb);
+	return reposition(n, time, local_of(n, m), cb);
 }
 
 void Node_end_node_reposition(Node *n, Note *t) { end_note(t); }

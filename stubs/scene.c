@@ -86,7 +86,8 @@ F4x3 inverse(F4x3 a)
 }
 
 F4x3 world(Node *n) { return n->parent ? mul(world(n->parent), n->local) : n->local; }
-void set_world(Node *n, F4x3 w) { n->local = n->parent ? mul(inverse(world(n->parent)), w) : w; }
+F4x3 local_of(Node *n, F4x3 w) { return n->parent ? mul(inverse(world(n->parent)), w) : w; }
+void set_world(Node *n, F4x3 w) { n->local = local_of(n, w); }
 
 /* Property tables and tag lists */
 Prop *prop_find(Props *props, const char *key)
@@ -327,15 +328,13 @@ Node *Node_lookup_node(Node *n, const char *path)
 
 WrapArray *Node_get_subnodes(Node *n)
 {
-	WrapArray *a = calloc(1, sizeof *a);
 	Node **nodes = calloc(1, sizeof *nodes);
+	int count = 0;
 	for (Node *c = n->first; c; c = c->next) {
-		nodes = realloc(nodes, (a->length + 1) * sizeof *nodes);
-		nodes[a->length++] = c;
+		nodes = realloc(nodes, (count + 1) * sizeof *nodes);
+		nodes[count++] = c;
 	}
-	a->data = nodes;
-	a->owned = 1;
-	return a;
+	return new__Wrap_Array__SWIG_0(nodes, count, 1);
 }
 
 void Node_set_tag(Node *n, const char *tag)
