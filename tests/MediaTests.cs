@@ -159,7 +159,7 @@ public class MediaTests
     named.pause(true);
     named.stop();
     Assert.Equal(new[] {
-      "new_SoundEmitter engine " + url + " 10 1 10 100 1 1 1 0 1 0 0 0 0 0 0 0 0",
+      "new_SoundEmitter engine " + url + " 1 1 10 100 1 1 1 0 1 0 0 0 0 0 0 0 0",
       "new_SoundEmitter " + url + " " + url + " 0.5 0 10 50 3 1 1 5 0 0 0 0 0 0 0 0 0",
       "SoundEmitter_set_params engine " + url + " 0.5 0 10 50 3 1 1 5 0 0 0 0 0 0 0 0 0",
       "SoundEmitter_play engine 0.5", "SoundEmitter_play " + url + " 0", "SoundEmitter_pause engine 1", "SoundEmitter_stop engine" }, lines());

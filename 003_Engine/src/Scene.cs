@@ -60,6 +60,7 @@ public class Scene : IDisposable {
     _Wrap_Array temp_result = new _Wrap_Array();
     try {
       bool ret = LivePINVOKE.Scene_cast_ray__SWIG_0(swigCPtr, start, dir_normalized, max_length, _Wrap_Array.getCPtr(temp_result));
+      if (LivePINVOKE.SWIGPendingException.Pending) throw LivePINVOKE.SWIGPendingException.Retrieve();
       return ret;
     } finally {
       // Runs even when the native call or the pending-exception check throws, so the out parameter

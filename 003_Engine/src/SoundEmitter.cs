@@ -76,7 +76,7 @@ public class SoundEmitter : Node {
     /// <summary>
     /// Defaults: 3D looping sound with Doppler, logarithmic attenuation between 10 and 100 units.
     /// </summary>
-    public float volume = 10.0f;
+    public float volume = 1.0f;
     [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     public bool sound3d = true;
     public float range_near = 10.0f;

@@ -131,8 +131,8 @@ public class Node : Actor {
 
   // NodeScript interface
   public void send_message(string message) {
-    // Passes one null argument, so the receiving method must accept one parameter; a parameterless
-    // method would make Invoke throw.
+    // The null binds to the params overload as a null argument array, so the receiving method is
+    // invoked with no arguments and must be parameterless.
     send_message(message, null);
   }
 
