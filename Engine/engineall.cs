@@ -6,11 +6,11 @@ namespace Engine {
         /// The base receives the pointer upcast to Node, while this class keeps the Camera pointer;
         /// the two may differ, so each level passes its own.
         /// </summary>
-        internal Camera(System.IntPtr cPtr, bool cMemoryOwn) : base(LivePINVOKE.Camera_SWIGUpcast(cPtr), cMemoryOwn) => swigCPtr = new System.Runtime.InteropServices.HandleRef((object)this, cPtr);
+        internal Camera(System.IntPtr cPtr, bool cMemoryOwn) : base(LivePINVOKE.Camera_SWIGUpcast(cPtr), cMemoryOwn) => swigCPtr = new System.Runtime.InteropServices.HandleRef(this, cPtr);
 
         internal static System.Runtime.InteropServices.HandleRef getCPtr(Camera obj) {
             // A null wrapper maps to a zero pointer so native calls can accept an absent argument.
-            return (obj == null) ? new System.Runtime.InteropServices.HandleRef((object)null, System.IntPtr.Zero) : obj.swigCPtr;
+            return (obj == null) ? new System.Runtime.InteropServices.HandleRef(null, System.IntPtr.Zero) : obj.swigCPtr;
         }
 
         public override void Dispose() {
@@ -45,7 +45,7 @@ namespace Engine {
     public class DynamicCharacterController : Joint {
         private System.Runtime.InteropServices.HandleRef swigCPtr;
 
-        internal DynamicCharacterController(System.IntPtr cPtr, bool cMemoryOwn) : base(LivePINVOKE.DynamicCharacterController_SWIGUpcast(cPtr), cMemoryOwn) => swigCPtr = new System.Runtime.InteropServices.HandleRef((object)this, cPtr);
+        internal DynamicCharacterController(System.IntPtr cPtr, bool cMemoryOwn) : base(LivePINVOKE.DynamicCharacterController_SWIGUpcast(cPtr), cMemoryOwn) => swigCPtr = new System.Runtime.InteropServices.HandleRef(this, cPtr);
 
         /// <summary>
         /// Wrappers made by this constructor claim ownership, so their Dispose throws as described
@@ -55,7 +55,7 @@ namespace Engine {
         }
 
         internal static System.Runtime.InteropServices.HandleRef getCPtr(DynamicCharacterController obj) {
-            return (obj == null) ? new System.Runtime.InteropServices.HandleRef((object)null, System.IntPtr.Zero) : obj.swigCPtr;
+            return (obj == null) ? new System.Runtime.InteropServices.HandleRef(null, System.IntPtr.Zero) : obj.swigCPtr;
         }
 
         public override void Dispose() {
@@ -87,7 +87,7 @@ namespace Engine {
 
         internal Joint(System.IntPtr cPtr, bool cMemoryOwn) {
             swigCMemOwn = cMemoryOwn;
-            swigCPtr = new System.Runtime.InteropServices.HandleRef((object)this, cPtr);
+            swigCPtr = new System.Runtime.InteropServices.HandleRef(this, cPtr);
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace Engine {
         public string name => LivePINVOKE.Joint_name_get(swigCPtr);
 
         internal static System.Runtime.InteropServices.HandleRef getCPtr(Joint obj) {
-            return (obj == null) ? new System.Runtime.InteropServices.HandleRef((object)null, System.IntPtr.Zero) : obj.swigCPtr;
+            return (obj == null) ? new System.Runtime.InteropServices.HandleRef(null, System.IntPtr.Zero) : obj.swigCPtr;
         }
 
         public virtual void Dispose() {
@@ -159,10 +159,10 @@ namespace Engine {
     public class Light : Node {
         private System.Runtime.InteropServices.HandleRef swigCPtr;
 
-        internal Light(System.IntPtr cPtr, bool cMemoryOwn) : base(LivePINVOKE.Light_SWIGUpcast(cPtr), cMemoryOwn) => swigCPtr = new System.Runtime.InteropServices.HandleRef((object)this, cPtr);
+        internal Light(System.IntPtr cPtr, bool cMemoryOwn) : base(LivePINVOKE.Light_SWIGUpcast(cPtr), cMemoryOwn) => swigCPtr = new System.Runtime.InteropServices.HandleRef(this, cPtr);
 
         internal static System.Runtime.InteropServices.HandleRef getCPtr(Light obj) {
-            return (obj == null) ? new System.Runtime.InteropServices.HandleRef((object)null, System.IntPtr.Zero) : obj.swigCPtr;
+            return (obj == null) ? new System.Runtime.InteropServices.HandleRef(null, System.IntPtr.Zero) : obj.swigCPtr;
         }
 
         public override void Dispose() {
@@ -200,56 +200,55 @@ namespace Engine {
         public static object get_property_internal(string key, object htype, NodeProperties properties, Node owner) {
             // The handle keeps htype reachable while native code holds its address; the finally
             // frees it whether the call returns, returns zero or throws.
-            System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc(htype);
+            System.Runtime.InteropServices.GCHandle typeHandle = System.Runtime.InteropServices.GCHandle.Alloc(htype);
             try {
-                System.IntPtr intPtr = LivePINVOKE.get_property_internal__SWIG_0(key, System.Runtime.InteropServices.GCHandle.ToIntPtr(gCHandle), NodeProperties.getCPtr(properties), Node.getCPtr(owner));
+                System.IntPtr cPtr = LivePINVOKE.get_property_internal__SWIG_0(key, System.Runtime.InteropServices.GCHandle.ToIntPtr(typeHandle), NodeProperties.getCPtr(properties), Node.getCPtr(owner));
                 // Zero means no value for the key, reported to the caller as null.
-                if (intPtr == System.IntPtr.Zero) return null;
+                if (cPtr == System.IntPtr.Zero) return null;
                 // A non-zero result is a GCHandle allocated for the returned object; it is read
                 // and freed here, so each returned pointer must be consumed exactly once or the
                 // handle leaks.
-                System.Runtime.InteropServices.GCHandle gCHandle2 = System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
-                object target = gCHandle2.Target;
-                gCHandle2.Free();
+                System.Runtime.InteropServices.GCHandle valueHandle = System.Runtime.InteropServices.GCHandle.FromIntPtr(cPtr);
+                object target = valueHandle.Target;
+                valueHandle.Free();
                 return target;
             } finally {
-                gCHandle.Free();
+                typeHandle.Free();
             }
         }
 
         public static object get_property_internal(string key, object htype, NodeProperties properties) {
-            System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc(htype);
+            System.Runtime.InteropServices.GCHandle typeHandle = System.Runtime.InteropServices.GCHandle.Alloc(htype);
             try {
-                System.IntPtr intPtr = LivePINVOKE.get_property_internal__SWIG_1(key, System.Runtime.InteropServices.GCHandle.ToIntPtr(gCHandle), NodeProperties.getCPtr(properties));
-                if (intPtr == System.IntPtr.Zero) return null;
+                System.IntPtr cPtr = LivePINVOKE.get_property_internal__SWIG_1(key, System.Runtime.InteropServices.GCHandle.ToIntPtr(typeHandle), NodeProperties.getCPtr(properties));
+                if (cPtr == System.IntPtr.Zero) return null;
                 // Same ownership rule as the overload with an owner: the returned handle is freed
                 // after its target is taken.
-                System.Runtime.InteropServices.GCHandle gCHandle2 = System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
-                object target = gCHandle2.Target;
-                gCHandle2.Free();
+                System.Runtime.InteropServices.GCHandle valueHandle = System.Runtime.InteropServices.GCHandle.FromIntPtr(cPtr);
+                object target = valueHandle.Target;
+                valueHandle.Free();
                 return target;
             } finally {
-                gCHandle.Free();
+                typeHandle.Free();
             }
         }
 
         public static void set_property_internal(string key, object hvalue, NodeProperties properties) {
-            System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc(hvalue);
+            System.Runtime.InteropServices.GCHandle valueHandle = System.Runtime.InteropServices.GCHandle.Alloc(hvalue);
             try {
-                LivePINVOKE.set_property_internal(key, System.Runtime.InteropServices.GCHandle.ToIntPtr(gCHandle), NodeProperties.getCPtr(properties));
+                LivePINVOKE.set_property_internal(key, System.Runtime.InteropServices.GCHandle.ToIntPtr(valueHandle), NodeProperties.getCPtr(properties));
                 // Native errors are queued rather than thrown across the boundary; rethrowing
                 // here, before the handle is freed in finally, surfaces them to the caller.
                 if (LivePINVOKE.SWIGPendingException.Pending) throw LivePINVOKE.SWIGPendingException.Retrieve();
             } finally {
-                gCHandle.Free();
+                valueHandle.Free();
             }
         }
 
         public static Engine.NodeType get_node_type(Node node) {
             // The native integer is cast straight to NodeType; a value outside the enum's members
             // still casts without error.
-            Engine.NodeType result = (Engine.NodeType)LivePINVOKE.get_node_type(Node.getCPtr(node));
-            return result;
+            return (Engine.NodeType)LivePINVOKE.get_node_type(Node.getCPtr(node));
         }
     }
 }
