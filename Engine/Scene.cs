@@ -80,9 +80,9 @@ public class Scene : IDisposable {
     if (LivePINVOKE.SWIGPendingException.Pending) throw LivePINVOKE.SWIGPendingException.Retrieve();
     // Wrapped with ownership true, so the descriptor is freed by this wrapper's finalizer. Only
     // the pointers are copied out, and the nodes themselves are not owned.
-    _Wrap_Array empty = new _Wrap_Array(temp_result, true);
-    IntPtr[] raw = new IntPtr[empty.length];
-    System.Runtime.InteropServices.Marshal.Copy(SWIGTYPE_p_void.getCPtr(empty.data).Handle, raw, 0, empty.length);
+    _Wrap_Array array = new _Wrap_Array(temp_result, true);
+    IntPtr[] raw = new IntPtr[array.length];
+    System.Runtime.InteropServices.Marshal.Copy(SWIGTYPE_p_void.getCPtr(array.data).Handle, raw, 0, array.length);
     return System.Array.ConvertAll<IntPtr, Node>(raw, (IntPtr ptr) => { return Node.make(ptr, false); });
   }
 
